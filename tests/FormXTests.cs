@@ -27,13 +27,6 @@ namespace OrganizeMP3AccordingToTags.Tests
             File.WriteAllBytes(path, header.Concat(body.ToArray()).Concat(new byte[] { 0xFF, 0xFB, 0x90, 0x00 }).ToArray());
         }
 
-        private static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
         [Fact]
         public void LoadFillsTheBoxesFromTheSavedFolders()
         {
@@ -58,7 +51,7 @@ namespace OrganizeMP3AccordingToTags.Tests
         [Fact]
         public void MoveOrganizesTheTreeByTags()
         {
-            string root = NewFolder(), source = Path.Combine(root, "src"), destination = Path.Combine(root, "dst");
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), source = Path.Combine(root, "src"), destination = Path.Combine(root, "dst");
             string sub = Path.Combine(source, "sub"), longArtist = new string('a', 75), cutArtist = new string('a', 70);
             Directory.CreateDirectory(sub);
             WriteMp3(Path.Combine(source, "a.mp3"), "TPE1", "AC/DC", "TIT2", "Thunder", "TALB", "Razors Edge", "TCON", "(17)");
