@@ -1,6 +1,6 @@
 namespace OrganizeMP3AccordingToTags
 {
-    partial class FormX
+    partial class Form1
     {
         /// <summary>
         /// Required designer variable.
@@ -93,7 +93,7 @@ namespace OrganizeMP3AccordingToTags
             this.btnMove.UseVisualStyleBackColor = true;
             this.btnMove.Click += new System.EventHandler(this.btnMove_Click);
             // 
-            // FormX
+            // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -6,9 +6,9 @@ using System.IO;
 
 namespace OrganizeMP3AccordingToTags
 {
-    public partial class FormX : Form
+    public partial class Form1 : Form
     {
-        public FormX()
+        public Form1()
         {
             InitializeComponent();
         }

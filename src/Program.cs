@@ -13,7 +13,7 @@ namespace OrganizeMP3AccordingToTags
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new FormX());
+            Application.Run(new Form1());
         }
     }
 }

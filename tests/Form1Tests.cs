@@ -6,7 +6,7 @@ using Xunit;
 
 namespace OrganizeMP3AccordingToTags.Tests
 {
-    public class FormXTests
+    public class Form1Tests
     {
         private static readonly string SourceFile = Path.Combine(Application.StartupPath, "source.txt");
         private static readonly string DestinationFile = Path.Combine(Application.StartupPath, "destination.txt");
@@ -34,7 +34,7 @@ namespace OrganizeMP3AccordingToTags.Tests
             File.WriteAllText(DestinationFile, "/music/out");
             try
             {
-                using (var form = new FormX())
+                using (var form = new Form1())
                 {
                     form.Show();
                     Assert.Equal("/music/in", form.Controls["tbSource"].Text);
@@ -66,7 +66,7 @@ namespace OrganizeMP3AccordingToTags.Tests
             File.WriteAllText(Path.Combine(band, "Band - Empty.mp3"), "");
             try
             {
-                using (var form = new FormX())
+                using (var form = new Form1())
                 {
                     form.Show();
                     form.Controls["tbSource"].Text = source;
