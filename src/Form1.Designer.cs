@@ -108,7 +108,7 @@ namespace OrganizeMP3AccordingToTags
             this.Margin = new System.Windows.Forms.Padding(4);
             this.Name = "Form1";
             this.Text = "Organize MP3 According To Tags";
-            this.Load += new System.EventHandler(this.jForm_Load);
+            this.Load += new System.EventHandler(this.Form1_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -313,7 +313,7 @@ namespace OrganizeMP3AccordingToTags
             }
         }
 
-        private void jForm_Load(object sender, EventArgs e)
+        private void Form1_Load(object sender, EventArgs e)
         {
             if (File.Exists(Application.StartupPath + "\\source.txt"))
             {
