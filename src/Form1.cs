@@ -304,12 +304,12 @@ namespace OrganizeMP3AccordingToTags
                 }
                 catch
                 { }
-                lblStatus.Text = "{0} =>{1}".Replace("{0}", file).Replace("{1}", newFile);
+                lblStatus.Text = string.Format("{0} =>{1}", file, newFile);
                 Application.DoEvents();
             }
             catch (Exception ex)
             {
-                lblStatus.Text = "{0} =>{1}".Replace("{0}", file).Replace("{1}", ex.Message);
+                lblStatus.Text = string.Format("{0} =>{1}", file, ex.Message);
             }
         }
 
